@@ -1,0 +1,23 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public partial class _Default : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+    }
+    protected void AddButton_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("AddWord.aspx");
+    }
+    protected void queryButton_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("queryHouseInfo.aspx");
+    }
+}
