@@ -1,0 +1,10 @@
+#!/bin/bash
+# 构建、建库并启动站点：http://localhost:8080/Default.aspx （PostgreSQL 须已启动）
+set -e
+cd "$(dirname "$0")"
+site=$PWD/src/generated-project
+dotnet build stubs/Stubs.csproj
+su postgres -c "psql -c \"create role house login password 'house'\"; createdb -O house house" 2>/dev/null || :
+PGPASSWORD=house psql -h localhost -U house -f $site/App_Data/Thouse.sql
+fastcgi-mono-server4 /applications=/:$site /socket=tcp:127.0.0.1:9000 &
+exec nginx -c $PWD/nginx.conf
