@@ -1,5 +1,5 @@
 #!/bin/bash
-# 构建、建库并启动站点：http://localhost:8080/Default.aspx （PostgreSQL 须已启动）
+# 构建、建库并启动站点（PostgreSQL 须已启动）
 set -e
 cd "$(dirname "$0")"
 site=$PWD/src/generated-project

@@ -1,4 +1,4 @@
-// 替身：Enterprise Library 数据访问块（此处的包源没有它），只含页面调用的成员，交给连接字符串所配的 ADO.NET 提供程序。
+// 替身：Enterprise Library 数据访问块，只含页面调用的成员，交给所配的 ADO.NET 提供程序。
 using System.Configuration;
 using System.Data;
 using System.Data.Common;
@@ -9,24 +9,25 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
     {
         public static Database CreateDatabase()
         {
-            return new Database(ConfigurationManager.ConnectionStrings[ConfigurationManager.AppSettings["defaultDatabase"]]);
+            return new Database();
         }
     }
 
     public class Database
     {
+        private ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings[ConfigurationManager.AppSettings["defaultDatabase"]];
         private DbProviderFactory factory;
-        private string connectionString;
 
-        public Database(ConnectionStringSettings settings)
+        public Database()
         {
             factory = DbProviderFactories.GetFactory(settings.ProviderName);
-            connectionString = settings.ConnectionString;
         }
 
         public DbCommand GetSqlStringCommand(string query)
         {
             DbCommand command = factory.CreateCommand();
+            command.Connection = factory.CreateConnection();
+            command.Connection.ConnectionString = settings.ConnectionString;
             command.CommandText = query;
             return command;
         }
@@ -43,14 +44,19 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
         public DataSet ExecuteDataSet(DbCommand command)
         {
             DataSet ds = new DataSet();
-            using (command.Connection = factory.CreateConnection())
-            {
-                command.Connection.ConnectionString = connectionString;
-                DbDataAdapter adapter = factory.CreateDataAdapter();
-                adapter.SelectCommand = command;
-                adapter.Fill(ds);
-            }
+            DbDataAdapter adapter = factory.CreateDataAdapter();
+            adapter.SelectCommand = command;
+            adapter.Fill(ds);
             return ds;
+        }
+
+        public int ExecuteNonQuery(DbCommand command)
+        {
+            using (command.Connection)
+            {
+                command.Connection.Open();
+                return command.ExecuteNonQuery();
+            }
         }
     }
 }

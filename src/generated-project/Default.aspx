@@ -1,5 +1,5 @@
 <%@ Page Language="C#" CodeFile="Default.aspx.cs" Inherits="_Default" %>
 <form runat="server">
-<asp:Button ID="AddButton" runat="server" Text="导入Word评估表" OnClick="AddButton_Click" />
-<asp:Button ID="queryButton" runat="server" Text="查询房屋信息" OnClick="queryButton_Click" />
+<asp:Button ID="AddButton" runat="server" Text="导入评估表" OnClick="AddButton_Click" />
+<asp:Button ID="queryButton" runat="server" Text="查询房屋" OnClick="queryButton_Click" />
 </form>
