@@ -1,5 +1,4 @@
 #!/bin/bash
-# 构建、建库并启动站点（PostgreSQL 须已启动）
 set -e
 cd "$(dirname "$0")"
 site=$PWD/src/generated-project

@@ -1,4 +1,4 @@
-// 替身：Enterprise Library 数据访问块，只含页面调用的成员，交给所配的 ADO.NET 提供程序。
+// 替身：Enterprise Library 数据访问块，交给所配的 ADO.NET 提供程序。
 using System.Configuration;
 using System.Data;
 using System.Data.Common;
@@ -15,13 +15,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
     public class Database
     {
-        private ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings[ConfigurationManager.AppSettings["defaultDatabase"]];
-        private DbProviderFactory factory;
-
-        public Database()
-        {
-            factory = DbProviderFactories.GetFactory(settings.ProviderName);
-        }
+        private static ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings[ConfigurationManager.AppSettings["defaultDatabase"]];
+        private DbProviderFactory factory = DbProviderFactories.GetFactory(settings.ProviderName);
 
         public DbCommand GetSqlStringCommand(string query)
         {

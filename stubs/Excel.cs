@@ -1,4 +1,4 @@
-// 替身：Excel 互操作命名空间，queryHouseInfo.aspx.cs 的 using 别名须有它。
+// 替身：Excel 互操作命名空间，只供 using 别名。
 namespace Microsoft.Office.Interop.Excel
 {
     public interface Application { }

@@ -1,4 +1,4 @@
-// 替身：Microsoft Word（宿主程序，此处无法运行）。自己读取 .docx，只含导入调用的成员。
+// 替身：Microsoft Word（宿主程序，此处无法运行），自己读取 .docx。
 using System.Collections.Generic;
 using System.IO.Compression;
 using System.Linq;

@@ -1,5 +1,4 @@
 #!/bin/bash
-# 启动站点，用 curl 按各页的按钮
 cd "$(dirname "$0")/.."
 setsid bash start.sh &
 trap "kill -- -$!" EXIT

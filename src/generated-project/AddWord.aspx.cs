@@ -34,24 +34,35 @@ public partial class AddWord : System.Web.UI.Page
         }
         string fileName = Path.GetTempFileName();
         FileUpload1.SaveAs(fileName);
-        Word.Application wordApp = new Word.Application();
-        Word.Document doc = wordApp.Documents.Open(fileName);
-        Word.Table table = doc.Tables[1];
-        Database database = DatabaseFactory.CreateDatabase();
         int count = 0;
-        //第一行是表头；第1列序号、第14列备注不存
-        for (int i = 2; i <= table.Rows.Count; i++)
+        //KillProcess会关掉所有Word进程，导入须逐个进行
+        lock (typeof(AddWord))
         {
-            DbCommand statement = database.GetSqlStringCommand("insert into Thouse values (default,@argu2,@argu3,@argu4,@argu5,@argu6,@argu7,@argu8,@argu9,@argu10,@argu11,@argu12,@argu13)");
-            for (int j = 2; j <= 13; j++)
+            Word.Application wordApp = new Word.Application();
+            Word.Document doc = null;
+            try
             {
-                database.AddInParameter(statement, "@argu" + j, DbType.String, table.Cell(i, j).Range.Text.TrimEnd('\r', '\a'));
+                doc = wordApp.Documents.Open(fileName);
+                Word.Table table = doc.Tables[1];
+                Database database = DatabaseFactory.CreateDatabase();
+                //第一行是表头；第1列序号、第14列备注不存
+                for (int i = 2; i <= table.Rows.Count; i++)
+                {
+                    DbCommand statement = database.GetSqlStringCommand("insert into Thouse values (default,@argu2,@argu3,@argu4,@argu5,@argu6,@argu7,@argu8,@argu9,@argu10,@argu11,@argu12,@argu13)");
+                    for (int j = 2; j <= 13; j++)
+                    {
+                        database.AddInParameter(statement, "@argu" + j, DbType.String, table.Cell(i, j).Range.Text.TrimEnd('\r', '\a'));
+                    }
+                    count += database.ExecuteNonQuery(statement);
+                }
             }
-            count += database.ExecuteNonQuery(statement);
+            finally
+            {
+                if (doc != null) doc.Close();
+                wordApp.Quit();
+                KillProcess("WINWORD");
+            }
         }
-        doc.Close();
-        wordApp.Quit();
-        KillProcess("WINWORD");
         lblMessage.Text = "成功导入" + count + "条房屋信息";
     }
     /// <summary>
