@@ -1,7 +1,7 @@
 #!/bin/bash
 set -e
 cd "$(dirname "$0")"
-site=$PWD/src/generated-project
+site=$PWD/src
 dotnet build stubs/Stubs.csproj
 su postgres -c "psql -c \"create role house login password 'house'\"; createdb -O house house" 2>/dev/null || :
 PGPASSWORD=house psql -h localhost -U house -f $site/App_Data/Thouse.sql
