@@ -70,19 +70,18 @@ public partial class AddWord : System.Web.UI.Page
     /// </summary>    
     public void KillProcess(string processName)
     {
-        System.Diagnostics.Process myproc = new System.Diagnostics.Process();
         try
         {
             //得到指定名称的所有进程    
-            System.Diagnostics.Process[] thisproc = System.Diagnostics.Process.GetProcessesByName(processName);
-            for (int i = 0; i < thisproc.Length; i++)
+            System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcessesByName(processName);
+            for (int i = 0; i < processes.Length; i++)
             {
 
-                if (!thisproc[i].CloseMainWindow())
+                if (!processes[i].CloseMainWindow())
                 {
 
                     //杀掉进程 
-                    if (thisproc[i] != null) thisproc[i].Kill();
+                    if (processes[i] != null) processes[i].Kill();
 
                 }
 
